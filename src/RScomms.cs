@@ -9,6 +9,8 @@ namespace CS_A220_ADJ
         public string message;
     }
 
+    public delegate void RadioCommEventHandler(object sender, RadioCommEventArgs e);
+
     /// <summary>
     /// State for one outgoing serial message and whether a reply is awaited.
     /// </summary>
