@@ -1038,8 +1038,7 @@ namespace CS_A220_ADJ
             {
                 if (radioInMsgCount >= 14)
                 {
-                    // I/O values start right after the command byte. The A/D and D/A ranges of the
-                    // enum must each fit within the 14-byte length check.
+                    // I/O values start right after the command byte, two digits each.
                     int cntr = 1;
 
                     for (_EN_IO_DATA_TYPE ioType = _EN_IO_DATA_TYPE.EN_IO_IN_EXTDIMMER; ioType <= _EN_IO_DATA_TYPE.EN_IO_IN_TXTEMP; ioType++)
@@ -1055,7 +1054,7 @@ namespace CS_A220_ADJ
 
             else if (inMsg[0] == 0x9E) // Response to D/A Read message
             {
-                if (radioInMsgCount >= 14)
+                if (radioInMsgCount >= 13)
                 {
                     int cntr = 1;
 
