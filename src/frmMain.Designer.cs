@@ -162,7 +162,7 @@ namespace CS_A220_ADJ
             this.dgvFactory.Location = new System.Drawing.Point(140, 8);
             this.dgvFactory.Name = "dgvFactory";
             this.dgvFactory.RowHeadersVisible = false;
-            this.dgvFactory.Size = new System.Drawing.Size(340, 400);
+            this.dgvFactory.Size = new System.Drawing.Size(355, 400);
             this.dgvFactory.TabIndex = 9;
             this.dgvFactory.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvFactory_CellEndEdit);
             // 
@@ -177,21 +177,21 @@ namespace CS_A220_ADJ
             // 
             this.dgvFactoryValue.HeaderText = "Value";
             this.dgvFactoryValue.Name = "dgvFactoryValue";
-            this.dgvFactoryValue.Width = 60;
+            this.dgvFactoryValue.Width = 55;
             // 
             // dgvFactoryMin
             // 
             this.dgvFactoryMin.HeaderText = "Min";
             this.dgvFactoryMin.Name = "dgvFactoryMin";
             this.dgvFactoryMin.ReadOnly = true;
-            this.dgvFactoryMin.Width = 50;
+            this.dgvFactoryMin.Width = 45;
             // 
             // dgvFactoryMax
             // 
             this.dgvFactoryMax.HeaderText = "Max";
             this.dgvFactoryMax.Name = "dgvFactoryMax";
             this.dgvFactoryMax.ReadOnly = true;
-            this.dgvFactoryMax.Width = 50;
+            this.dgvFactoryMax.Width = 45;
             // 
             // dgvSoftware
             // 
@@ -202,10 +202,10 @@ namespace CS_A220_ADJ
             this.dgvSoftwareValue,
             this.dgvSoftwareMin,
             this.dgvSoftwareMax});
-            this.dgvSoftware.Location = new System.Drawing.Point(490, 8);
+            this.dgvSoftware.Location = new System.Drawing.Point(505, 8);
             this.dgvSoftware.Name = "dgvSoftware";
             this.dgvSoftware.RowHeadersVisible = false;
-            this.dgvSoftware.Size = new System.Drawing.Size(420, 400);
+            this.dgvSoftware.Size = new System.Drawing.Size(425, 400);
             this.dgvSoftware.TabIndex = 10;
             this.dgvSoftware.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSoftware_CellEndEdit);
             // 
@@ -220,21 +220,21 @@ namespace CS_A220_ADJ
             // 
             this.dgvSoftwareValue.HeaderText = "Value";
             this.dgvSoftwareValue.Name = "dgvSoftwareValue";
-            this.dgvSoftwareValue.Width = 60;
+            this.dgvSoftwareValue.Width = 55;
             // 
             // dgvSoftwareMin
             // 
             this.dgvSoftwareMin.HeaderText = "Min";
             this.dgvSoftwareMin.Name = "dgvSoftwareMin";
             this.dgvSoftwareMin.ReadOnly = true;
-            this.dgvSoftwareMin.Width = 50;
+            this.dgvSoftwareMin.Width = 45;
             // 
             // dgvSoftwareMax
             // 
             this.dgvSoftwareMax.HeaderText = "Max";
             this.dgvSoftwareMax.Name = "dgvSoftwareMax";
             this.dgvSoftwareMax.ReadOnly = true;
-            this.dgvSoftwareMax.Width = 50;
+            this.dgvSoftwareMax.Width = 45;
             // 
             // dgvIO
             // 
@@ -243,10 +243,10 @@ namespace CS_A220_ADJ
             this.dgvIO.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dgvIOName,
             this.dgvIOValue});
-            this.dgvIO.Location = new System.Drawing.Point(920, 8);
+            this.dgvIO.Location = new System.Drawing.Point(940, 8);
             this.dgvIO.Name = "dgvIO";
             this.dgvIO.RowHeadersVisible = false;
-            this.dgvIO.Size = new System.Drawing.Size(210, 400);
+            this.dgvIO.Size = new System.Drawing.Size(205, 400);
             this.dgvIO.TabIndex = 11;
             // 
             // dgvIOName
@@ -254,14 +254,14 @@ namespace CS_A220_ADJ
             this.dgvIOName.HeaderText = "Name";
             this.dgvIOName.Name = "dgvIOName";
             this.dgvIOName.ReadOnly = true;
-            this.dgvIOName.Width = 120;
+            this.dgvIOName.Width = 110;
             // 
             // dgvIOValue
             // 
             this.dgvIOValue.HeaderText = "Value";
             this.dgvIOValue.Name = "dgvIOValue";
             this.dgvIOValue.ReadOnly = true;
-            this.dgvIOValue.Width = 60;
+            this.dgvIOValue.Width = 55;
             // 
             // cbChannel
             // 
@@ -285,7 +285,7 @@ namespace CS_A220_ADJ
             // 
             // tbFactory
             // 
-            this.tbFactory.Location = new System.Drawing.Point(490, 422);
+            this.tbFactory.Location = new System.Drawing.Point(505, 422);
             this.tbFactory.MaxLength = 8;
             this.tbFactory.Name = "tbFactory";
             this.tbFactory.Size = new System.Drawing.Size(121, 22);
@@ -293,7 +293,7 @@ namespace CS_A220_ADJ
             // 
             // btnSetFactory
             // 
-            this.btnSetFactory.Location = new System.Drawing.Point(620, 417);
+            this.btnSetFactory.Location = new System.Drawing.Point(635, 417);
             this.btnSetFactory.Name = "btnSetFactory";
             this.btnSetFactory.Size = new System.Drawing.Size(110, 34);
             this.btnSetFactory.TabIndex = 15;
@@ -313,7 +313,7 @@ namespace CS_A220_ADJ
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1145, 500);
+            this.ClientSize = new System.Drawing.Size(1160, 500);
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.btnSetFactory);
             this.Controls.Add(this.tbFactory);
