@@ -1101,12 +1101,13 @@ namespace CS_A220_ADJ
 
         public void LoadNewIcfFile(string filename)
         {
-            // tempVals refers to the same map object held by myIcfData, so a load that fails
-            // partway may still change it.
+            // A successful load replaces tempVals with the map read from the file, which myIcfData
+            // then keeps, so a later save writes the loaded file's other areas too.
             CL_EEPROM_MAP tempVals = myIcfData.myIcfMap;
 
             if (myIcfData.LoadIcfConfigurationFile(filename, ref tempVals) == true)
             {
+                myIcfData.myIcfMap = tempVals;
                 myRFD.InitFactoryDataIcf(tempVals.CachedArea.SysReg);
                 myRSD.InitSoftwareDataIcf(tempVals.CachedArea.Setting);
             }

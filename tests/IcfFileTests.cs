@@ -35,6 +35,24 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveAfterLoadKeepsTheLoadedFilesOtherAreas()
+        {
+            string[] lines = File.ReadAllLines("CSA220USA.ics");
+            // The line at 0110 holds the first normal memory from 0118 on.
+            int n = 3 + 0x11;
+            lines[n] = lines[n].Substring(0, 22) + "5A5A5A5A5A5A5A5A";
+            string loadedFile = TempFile("adj_loaded.ics");
+            File.WriteAllLines(loadedFile, lines);
+
+            RadioClass radio = new RadioClass();
+            radio.LoadNewIcfFile(loadedFile);
+            string savedFile = TempFile("adj_saved.ics");
+            radio.SaveIcfFile(savedFile);
+
+            Assert.Equal(lines[n], File.ReadAllLines(savedFile)[n]);
+        }
+
+        [Fact]
         public void OtherModelLeavesMapAndLinePastImageFails()
         {
             IcfData icf = new IcfData();
