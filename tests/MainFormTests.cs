@@ -9,6 +9,32 @@ namespace Tests
     public class MainFormTests
     {
         [Fact]
+        public void StartShowsDefaultIcfAndPortChosenInDialogIsSavedAndUsed()
+        {
+            AdjConfiguration settings = new AdjConfiguration();
+            settings.rcfg.ComPort = "";
+            settings.SaveConfigSettings();
+            using (PtyLink.StandIn(RadioLinkTests.Memory))
+            using (frmMain form = new frmMain())
+            {
+                DataGridView grid = (DataGridView)form.Controls["dgvFactory"];
+                // CSA220USA.ics holds 1 for this item.
+                Assert.Equal((ushort)1, grid[1, (int)_EN_FACTORY_DATA_TYPE.EN_FD_AMBPF_MID].Value);
+
+                using (frmComPort dlg = new frmComPort())
+                {
+                    dlg.Controls["cbCPSelect"].Text = PtyLink.Port;
+                    form.myRadio.ChangeRadioComPort(dlg.GetSelectedComPort());
+                }
+                Assert.Equal(PtyLink.Port, new AdjConfiguration().rcfg.ComPort);
+
+                form.myRadio.SendRadioMessage(_EN_ADJ_MESSAGE_ID.EN_ADJ_MSGID_REQ_ALL_ADJ);
+                PtyLink.WaitFor(form.myRadio, _EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_COM_OK_VALUES_UPDATE, 15);
+                Assert.Equal((ushort)100, grid[1, (int)_EN_FACTORY_DATA_TYPE.EN_FD_TCXO_TX].Value);
+            }
+        }
+
+        [Fact]
         public void InRangeFactoryEditSetsItemAndQueuesChange()
         {
             using (frmMain form = new frmMain())

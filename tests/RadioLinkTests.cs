@@ -11,7 +11,7 @@ namespace Tests
     /// </summary>
     public class RadioLinkTests
     {
-        const string Memory = "factory 100 2 3 4 5 6 7 1000\ncode AB123456\nsoftware 9 8 7 3\n"
+        internal const string Memory = "factory 100 2 3 4 5 6 7 1000\ncode AB123456\nsoftware 9 8 7 3\n"
             + "ad 1 2 3 4 5 6 7 8\nda 11 12 13 14 15 16\n";
 
         static RadioClass Connect()
