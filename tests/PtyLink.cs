@@ -10,7 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// A pty linked as Port by socat: the stand-in radio of stubs/, or a bare pty whose other end
-    /// the test holds. Disposing ends socat, which removes the link.
+    /// the test holds (radio-standin.sh itself waits for its link). Disposing ends socat, which
+    /// removes the link.
     /// </summary>
     sealed class PtyLink : IDisposable
     {
@@ -24,7 +25,12 @@ namespace Tests
         PtyLink(string script)
         {
             pid = Shell(script).Trim();
-            for (int i = 0; (i < 100) && !File.Exists(Port); i++)
+        }
+
+        /// <summary>Waits up to 5 s for the condition.</summary>
+        static void WaitUntil(Func<bool> done)
+        {
+            for (int i = 0; (i < 100) && !done(); i++)
             {
                 Thread.Sleep(50);
             }
@@ -45,10 +51,7 @@ namespace Tests
         {
             PtyLink link = new PtyLink("socat pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + PeerFile
                 + " </dev/null >/dev/null 2>&1 & echo $!");
-            for (int i = 0; (i < 100) && !File.Exists(PeerFile); i++)
-            {
-                Thread.Sleep(50);
-            }
+            WaitUntil(() => File.Exists(Port) && File.Exists(PeerFile));
             return link;
         }
 
@@ -66,10 +69,7 @@ namespace Tests
         public void Dispose()
         {
             Shell("kill " + pid);
-            for (int i = 0; (i < 100) && File.Exists(Port); i++)
-            {
-                Thread.Sleep(50);
-            }
+            WaitUntil(() => !File.Exists(Port));
         }
 
         /// <summary>
