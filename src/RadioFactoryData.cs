@@ -154,15 +154,15 @@ namespace CS_A220_ADJ
                 return Encoding.ASCII.GetString(this.fdiFactoryArray); 
             }
             // Writes the string right-aligned into the fixed 8-byte array. For example, "123"
-            // fills indices 5..7, and from the default '0' bytes the result reads "00000123".
-            // Bytes before the copied part are not cleared by this loop. A string longer than 8
-            // characters is ignored and leaves the array unchanged.
+            // fills indices 5..7, and the bytes before it are reset to '0' first, so the result
+            // reads "00000123". A string longer than 8 characters is ignored and leaves the array
+            // unchanged.
             set 
             {
                 byte[] tmpArray = new byte[this.fdiFactoryArray.Length];
                 if (value.Length <= this.fdiFactoryArray.Length)
                 {
-                    this.fdiFactoryArray.Initialize();
+                    this.fdiFactoryArray = Encoding.ASCII.GetBytes(new string('0', this.fdiFactoryArray.Length));
                     tmpArray = Encoding.ASCII.GetBytes(value);
                     // The start index is the array length minus the encoded byte count. ASCII
                     // encodes one byte per character, with non-ASCII characters becoming '?', so

@@ -52,13 +52,14 @@ namespace Tests
                 radio.SendRadioMessage(_EN_ADJ_MESSAGE_ID.EN_ADJ_MSGID_CHG_ADJ_VALUE, (ushort)_EN_FACTORY_DATA_TYPE.EN_FD_AM_SQL, 77);
                 radio.SendRadioMessage(_EN_ADJ_MESSAGE_ID.EN_ADJ_MSGID_CHG_ADJ_VALUE, (ushort)_EN_FACTORY_DATA_TYPE.EN_FD_MODSET_HIGH, 700);
                 radio.myRFD.FDIFactoryArray = "ZX987654";
+                radio.myRFD.FDIFactoryArray = "987654";
                 radio.SendRadioMessage(_EN_ADJ_MESSAGE_ID.EN_ADJ_MSGID_CHG_ADJ_VALUE, (ushort)_EN_FACTORY_DATA_TYPE.EN_FD_FACTORY, 0);
                 radio.myRFD.FDIFactoryArray = "00000000";
 
                 ReadAll(radio);
                 Assert.Equal(77, radio.myRFD.GetRFDIValue(_EN_FACTORY_DATA_TYPE.EN_FD_AM_SQL));
                 Assert.Equal(700, radio.myRFD.GetRFDIValue(_EN_FACTORY_DATA_TYPE.EN_FD_MODSET_HIGH));
-                Assert.Equal("ZX987654", radio.myRFD.FDIFactoryArray);
+                Assert.Equal("00987654", radio.myRFD.FDIFactoryArray);
             }
         }
 
