@@ -367,11 +367,12 @@ namespace CS_A220_ADJ
         }
 
         /// <summary>
-        /// Puts the receiver back to idle and closes the port. Pass true to also drop all pending
-        /// outgoing frames.
+        /// Puts the receiver back to idle, stops the reply timer and closes the port. Pass true to
+        /// also drop all pending outgoing frames.
         /// </summary>
         private void ResetRadioComState(bool rstMsgArray)
         {
+            radioComTimer.Stop();
             rcvdState = _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE;
             radioInMsgCount = 0;
             rcvdMsgOutCount = 0;
