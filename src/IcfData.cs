@@ -20,32 +20,29 @@ namespace CS_A220_ADJ
         {
             // The header line must contain both values as four-digit hex, for example 2974 and
             // 0001.
-            ModelName = 0x2974;
-            Aux = 0x01;
+            ModelName = RadioBaseFileData.ModelCodeICF;
+            Aux = RadioBaseFileData.ExtraCodeICF;
             // Appending the byte gives the text "#MapRev=5".
-            MapRev += (byte)5;
+            MapRev += RadioBaseFileData.MapRevICF;
 
         }
     }
 
     class IcfData
     {
-        private int count;
-        private int i;
-
         public int mapcount;
         public CL_EEPROM_MAP myIcfMap = new CL_EEPROM_MAP();
 
         public IcfData()
         {
 
-            String filename = Path.Combine(Directory.GetCurrentDirectory(), "CSA220USA.ics");
+            String filename = Path.Combine(Directory.GetCurrentDirectory(), RadioBaseFileData.USADefaultFileName);
             LoadIcfConfigurationFile(filename, ref myIcfMap);
         }
 
         private void CreateICSFormat()
         {
-            String filename = Path.Combine(Directory.GetCurrentDirectory(), "CSA220USA.ics");
+            String filename = Path.Combine(Directory.GetCurrentDirectory(), RadioBaseFileData.USADefaultFileName);
 
             SaveIcfConfigurationFile(myIcfMap, filename);
 
