@@ -970,7 +970,7 @@ namespace CS_A220_ADJ
 
             // A full adjust dump must be at least 222 payload bytes. A shorter reply is ignored,
             // with no event sent.
-            if (inMsg[0] == 0x98) // Response to Request All Adjust message
+            if (inMsg[0] == (byte)_EN_ADJ_MESSAGE_ID.EN_ADJ_MSGID_RSP_ALL_ADJ) // Response to Request All Adjust message
             {
                 if (radioInMsgCount >= 222)
                 {

@@ -140,7 +140,7 @@ namespace CS_A220_ADJ
         {
             // Creates types 0..31 in enum order, so the list index equals the type value. The
             // lookups below still search by FDIType rather than by index.
-            for (int i = 0, n = 32; i < n; i++)
+            for (int i = 0; i < (int)_EN_FACTORY_DATA_TYPE.EN_FDI_MAX; i++)
             {
                 this.fdi.Add(new RadioSystemFactoryDataItem((_EN_FACTORY_DATA_TYPE)i));
             }

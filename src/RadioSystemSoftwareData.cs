@@ -204,7 +204,7 @@ namespace CS_A220_ADJ
 
             // This must equal the number of labels in sdiDescription. A larger count makes the
             // item constructor throw. The cast assumes the enum values run 0..47 with no gaps.
-            int maxCount = 48;
+            int maxCount = (int)_EN_SOFTWARE_DATA_TYPE.EN_FDI_MAX;
             for (int sd = 0; sd < maxCount; sd++)
             {
                 // Items are added in enum order, so the item at list index i has SDIType equal to
