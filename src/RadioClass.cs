@@ -821,7 +821,7 @@ namespace CS_A220_ADJ
         int FormatRadioWriteAllCmd(ref byte[] msgToSend, _EN_ADJ_MESSAGE_ID type)
         {
             int msgLength = 0;
-            byte radioAdjMsg = (byte)type;
+            byte radioMsgIdSWCmd = (byte)type;
   
             // Format Adjustment Message Header
             msgLength = FormatRadioMsgHeader(ref msgToSend);
@@ -829,7 +829,7 @@ namespace CS_A220_ADJ
             // Now the Specific ADJ Command
             byte[] adjData = { 
                                  radioAdjSWCmd,
-                                 radioAdjMsg,
+                                 radioMsgIdSWCmd,
                                  radioPostamble
                              };
 
@@ -1023,11 +1023,11 @@ namespace CS_A220_ADJ
 
                     // Software values follow straight after the factory values, one byte (2
                     // digits) each.
-                    for (_EN_SOFTWARE_DATA_TYPE fdiType = _EN_SOFTWARE_DATA_TYPE.EN_SD_BACKUP_TIME; fdiType < _EN_SOFTWARE_DATA_TYPE.EN_FDI_MAX; fdiType++)
+                    for (_EN_SOFTWARE_DATA_TYPE sdiType = _EN_SOFTWARE_DATA_TYPE.EN_SD_BACKUP_TIME; sdiType < _EN_SOFTWARE_DATA_TYPE.EN_FDI_MAX; sdiType++)
                     {
 
                         ConvertAsciiToHex(inMsg[cntr++], inMsg[cntr++], ref tempVal);
-                        myRSD.SetRSDIValue(fdiType, tempVal);
+                        myRSD.SetRSDIValue(sdiType, tempVal);
                     }
 
                     radioUpdateStatus = _EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_COM_OK_VALUES_UPDATE;
