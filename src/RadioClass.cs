@@ -88,11 +88,10 @@ namespace CS_A220_ADJ
             //Check if the message array has anything
             if (msgOutArray.Count != 0)
             {
-                RadioMessageOut x1;
-                x1 = msgOutArray[0];
-                if (x1.rcvdState != _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE)
+                RadioMessageOut headMsg = msgOutArray[0];
+                if (headMsg.rcvdState != _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE)
                 {
-                    x1.count++;
+                    headMsg.count++;
                 }
                 else
                 {
@@ -102,13 +101,13 @@ namespace CS_A220_ADJ
                         {
                             // msg must already hold a full frame. msgLength bytes are written from
                             // offset 0.
-                            radioSP.Write(x1.msg, 0, x1.msgLength);
+                            radioSP.Write(headMsg.msg, 0, headMsg.msgLength);
 
                             // Mode-switch frames expect no reply, so they are dropped at once and
                             // the port is closed. The next queued frame goes out on a later tick.
-                            if (x1.waitforResponse == false)
+                            if (headMsg.waitforResponse == false)
                             {
-                                msgOutArray.Remove(x1);
+                                msgOutArray.Remove(headMsg);
                                 rcvdState = _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE;
                                 radioSP.Close();
                             }
@@ -116,9 +115,9 @@ namespace CS_A220_ADJ
                             {
                                 // Marks the head as sent, so the end-of-frame handler knows it may
                                 // remove it.
-                                x1.rcvdState = _EN_ADJ_RCV_STATE.EN_ADJ_RCV_WAIT_MSG_BEGIN;
+                                headMsg.rcvdState = _EN_ADJ_RCV_STATE.EN_ADJ_RCV_WAIT_MSG_BEGIN;
                                 pf_SendRadioCommEvent(_EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_COM_ACTIVE, "Communicating");
-                                rcvdState = x1.rcvdState;
+                                rcvdState = headMsg.rcvdState;
                                 // A reply must finish within 10 s. Otherwise radioComTimer_Tick
                                 // resets the state and clears the whole queue.
                                 radioComTimer.Interval = 10000; // Save the maxtime value
@@ -126,13 +125,13 @@ namespace CS_A220_ADJ
                             }
 
                         }
-                        catch (SystemException s1)
+                        catch (SystemException ex)
                         {
                             // Any write failure drops every queued frame, not just the head, so
                             // callers must queue again after an error.
                             msgOutArray.Clear();
                             ResetRadioComState(true);
-                            pf_SendRadioCommEvent(_EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_ERROR, s1.Message);
+                            pf_SendRadioCommEvent(_EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_ERROR, ex.Message);
                         }
                     }
                     else
@@ -287,12 +286,11 @@ namespace CS_A220_ADJ
 
                             if(msgOutArray.Count != 0)
                             {
-                                RadioMessageOut x1;
-                                x1 = msgOutArray[0];
+                                RadioMessageOut headMsg = msgOutArray[0];
                                 // The head is removed only if it was actually sent. A frame queued
                                 // while this reply arrived stays queued.
-                                if(x1.rcvdState != _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE)
-                                   msgOutArray.Remove(x1);
+                                if(headMsg.rcvdState != _EN_ADJ_RCV_STATE.EN_ADJ_RCV_IDLE)
+                                   msgOutArray.Remove(headMsg);
                             }
 
                             // radioInMsg holds only the payload, so inMsg[0] is the reply command
@@ -331,14 +329,13 @@ namespace CS_A220_ADJ
             {
                 if (radioSP.IsOpen == true)
                 {
-                    int i1 = 0;
+                    int readCount = 0;
                     // At most 20 bytes are read per tick. Each tick parses only one, so long
                     // replies pile up in rcvdMsg until it fills.
-                    while ((radioSP.BytesToRead > 0) && (i1 < 20))
+                    while ((radioSP.BytesToRead > 0) && (readCount < 20))
                     {
-                        i1++;
-                        int tempc = radioSP.ReadByte();
-                        rcvdMsg[rcvdMsgInCount++] = (byte)tempc;
+                        readCount++;
+                        rcvdMsg[rcvdMsgInCount++] = (byte)radioSP.ReadByte();
                         // Overflow drops the whole frame. Its 500-byte size limits any single
                         // reply to about 499 raw bytes.
                         if (rcvdMsgInCount >= (rcvdMsg.Length - 1))
