@@ -62,7 +62,7 @@ namespace CS_A220_ADJ
             Boolean ret = true;
             IcfFileFormat icfconfig = new IcfFileFormat();
 
-            byte[] binLine = new byte[100];
+            byte[] binLine;
 
             // Bytes not covered by any line stay zero.
             byte[] eebytes = new byte[eeMap.GetClassSize()];
@@ -111,7 +111,7 @@ namespace CS_A220_ADJ
                                     //Read address
                                     icfconfig.Address = (UInt16)((binLine[0] << 8) | (binLine[1]));
                                     //Read number of bytes
-                                    icfconfig.BytesinLine = (UInt16)(binLine[2]);
+                                    icfconfig.BytesinLine = binLine[2];
 
                                     // The first decoded byte pair is the address and the third
                                     // byte is the count; data starts at the fourth byte.

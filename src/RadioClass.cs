@@ -460,7 +460,7 @@ namespace CS_A220_ADJ
         public bool SendRadioMessage(_EN_ADJ_MESSAGE_ID msgType, ushort fdiType, ushort fdiValue)
         {
             RadioMessageOut radioMsg = new RadioMessageOut();
-            RadioMessageOut radioMsg2 = new RadioMessageOut();
+            RadioMessageOut radioMsg2;
             // The index and one-byte value are cut to their low 8 bits. The word form uses the
             // full fdiValue.
             byte fdi_type = (byte)fdiType;
@@ -797,8 +797,7 @@ namespace CS_A220_ADJ
             adjData[1] = radioSetAdjValuesSWCmd;
             ConvertHexToAscii(adjNumber, ref adjConvert);
             adjConvert.CopyTo(adjData, 2);
-            byte[] asciiArray = new byte[adjString.Length];
-            asciiArray = Encoding.ASCII.GetBytes(adjString);
+            byte[] asciiArray = Encoding.ASCII.GetBytes(adjString);
             for (int i = 0; i < adjString.Length; i++)
             {
                 ConvertHexToAscii(asciiArray[i], ref adjConvert);
@@ -869,8 +868,7 @@ namespace CS_A220_ADJ
             // Now the Specific ADJ Command
             byte[] adjData = new byte[2 + (adjString.Length/2)];
             adjData[0] = adjNumber;
-            byte[] asciiArray = new byte[adjString.Length];
-            asciiArray = Encoding.ASCII.GetBytes(adjString);
+            byte[] asciiArray = Encoding.ASCII.GetBytes(adjString);
             int k = adjString.Length/2;
             for (int i = 0; i < adjString.Length; i++)
             {
@@ -945,11 +943,11 @@ namespace CS_A220_ADJ
         byte ConvertAsciiToDig(byte asciiData)
         {
             byte convDigit;
-            if ((asciiData >= (byte)0x30) && (asciiData <= (byte)0x39))
+            if ((asciiData >= 0x30) && (asciiData <= 0x39))
             {
                 convDigit = (byte)(asciiData - 0x30);
             }
-            else if ((asciiData >= (byte)0x41) && (asciiData <= (byte)0x46))
+            else if ((asciiData >= 0x41) && (asciiData <= 0x46))
             {
                 convDigit = (byte)((asciiData - 0x41) + 10);
             }

@@ -159,11 +159,10 @@ namespace CS_A220_ADJ
             // unchanged.
             set 
             {
-                byte[] tmpArray = new byte[this.fdiFactoryArray.Length];
                 if (value.Length <= this.fdiFactoryArray.Length)
                 {
                     this.fdiFactoryArray = Encoding.ASCII.GetBytes(new string('0', this.fdiFactoryArray.Length));
-                    tmpArray = Encoding.ASCII.GetBytes(value);
+                    byte[] tmpArray = Encoding.ASCII.GetBytes(value);
                     // The start index is the array length minus the encoded byte count. ASCII
                     // encodes one byte per character, with non-ASCII characters becoming '?', so
                     // the count matches value.Length.
@@ -201,7 +200,7 @@ namespace CS_A220_ADJ
             bool result = false;
             foreach (RadioSystemFactoryDataItem tmpFDI in this.fdi)
             {
-                if ((tmpFDI.FDIType == fdiType))
+                if (tmpFDI.FDIType == fdiType)
                 {
                     if ((value <= tmpFDI.FDIMaxValue) && (value >= tmpFDI.FDIMinValue))
                     {
