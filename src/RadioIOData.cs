@@ -83,11 +83,11 @@ namespace CS_A220_ADJ
         {
             String ret = String.Empty;
 
-            foreach (RadioSystemIODataItem a1 in ioi)
+            foreach (RadioSystemIODataItem item in ioi)
             {
-                if (a1.IOType == ioType)
+                if (item.IOType == ioType)
                 {
-                    ret = a1.IOName;
+                    ret = item.IOName;
                     break;
                 }
             }
@@ -101,11 +101,11 @@ namespace CS_A220_ADJ
         {
             Boolean ret = true;
 
-            foreach (RadioSystemIODataItem a1 in ioi)
+            foreach (RadioSystemIODataItem item in ioi)
             {
-                if (a1.IOType == ioType)
+                if (item.IOType == ioType)
                 {
-                    a1.IOValue = value;
+                    item.IOValue = value;
                     break;
                 }
             }
@@ -119,11 +119,11 @@ namespace CS_A220_ADJ
         {
             UInt16 ret = 0;
 
-            foreach (RadioSystemIODataItem a1 in ioi)
+            foreach (RadioSystemIODataItem item in ioi)
             {
-                if (a1.IOType == ioType)
+                if (item.IOType == ioType)
                 {
-                    ret = a1.IOValue;
+                    ret = item.IOValue;
                     break;
                 }
             }
