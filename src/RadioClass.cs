@@ -397,7 +397,6 @@ namespace CS_A220_ADJ
                 radioSP.Close();
             }
             ResetRadioComState(true);
-            radioComTimer.Stop();
             radioUpdateStatus = _EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_COM_TIMEOUT;
             pf_SendRadioCommEvent(_EN_ADJ_COM_PORT_STATUS.EN_ADJ_COM_PORT_COM_TIMEOUT, "Timeout");
         }
